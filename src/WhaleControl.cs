@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The player's shark
+public class WhaleControl : MonoBehaviour {
+	public float Health = 100;
+}
