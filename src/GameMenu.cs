@@ -30,14 +30,14 @@ public class GameMenu : MonoBehaviour
 			}
 		}
 
+		// Get The Game Elapsed Time
+		currentTime = GameManager.Instance.CurrentTime;
+
 		// Whole seconds split into minutes and seconds, e.g. 75.9 becomes 75, which shows as
 		// 01:15.
 		int minutes = (int)currentTime / 60;
 		int seconds = (int)currentTime % 60;
 		
-		// Get The Game Elapsed Time
-		currentTime = GameManager.Instance.CurrentTime;
-
 		// Set Game Timer UI Text to Elapsed Time
 		Timer.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 

@@ -48,7 +48,7 @@ public class GuardControl : MonoBehaviour {
 			// The animator runs only while the player is in range.
 			anim.enabled = true;
 
-			shark.Health -= Damage;
+			shark.Health -= Damage * Time.deltaTime;
 
 		}
 		else{
